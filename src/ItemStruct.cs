@@ -88,7 +88,7 @@ namespace WindowsFormsApplication1
             if (dounidenty)
             {
 
-                sb.Append("\t\tunidentifiedDisplayName = \"" + UnidName + "\"," + Environment.NewLine);
+                sb.Append("\t\tunidentifiedDisplayName = \"" + Regex.Replace(UnidName, "\\\\*\"", "\\\"") + "\"," + Environment.NewLine);
                 sb.Append("\t\tunidentifiedResourceName = \"" + UnidRes + "\"," + Environment.NewLine);
                 sb.Append("\t\tunidentifiedDescriptionName = {" + Environment.NewLine);
                 // Any run of backslashes before a quote is collapsed into a single escaping
@@ -97,7 +97,7 @@ namespace WindowsFormsApplication1
                 sb.Append(string.Join(Environment.NewLine, UnidDes.Select<string, string>((string str) => string.Format("\t\t\t\"{0}\",", (object)Regex.Replace(str, "\\\\*\"", "\\\"")))));
                 sb.Append(Environment.NewLine + "\t\t}," + Environment.NewLine);
             }
-            sb.Append("\t\tidentifiedDisplayName = \"" + IdName + "\"," + Environment.NewLine);
+            sb.Append("\t\tidentifiedDisplayName = \"" + Regex.Replace(IdName, "\\\\*\"", "\\\"") + "\"," + Environment.NewLine);
             sb.Append("\t\tidentifiedResourceName = \"" + IdRes + "\"," + Environment.NewLine);
             sb.Append("\t\tidentifiedDescriptionName = {" + Environment.NewLine);
             sb.Append(string.Join(Environment.NewLine, IdDes.Select<string, string>((string str) => string.Format("\t\t\t\"{0}\",", (object)Regex.Replace(str, "\\\\*\"", "\\\"")))));

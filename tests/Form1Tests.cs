@@ -21,10 +21,10 @@ public class Form1Tests
     }
 
     static readonly string Folder = Tables(
-        "idnum2itemdisplaynametable.txt", "// names\n502#Orange_Potion#\n501#Red_Potion#\n",
+        "idnum2itemdisplaynametable.txt", "// names\n502#Orange_Potion#\n501#Red_\"Potion\"#\n",
         "idnum2itemresnametable.txt", "501#빨간포션#\n",
         "idnum2itemdesctable.txt", "501#\nSay \"hi\"\n\nWeight: 7\n#\n",
-        "num2itemdisplaynametable.txt", "501#Red_Bottle#\n",
+        "num2itemdisplaynametable.txt", "501#Red_\"Bottle\"#\n",
         "num2itemresnametable.txt", "501#병#\n",
         "num2itemdesctable.txt", "501#\n?\n#\n",
         "itemslotcounttable.txt", "501#2#\n600#3#\n");
@@ -39,9 +39,9 @@ public class Form1Tests
     {
         string text = Convert(Encoding.UTF8, true, -1);
         Assert.StartsWith("tbl = {\n\t[501] = {\n"
-            + "\t\tunidentifiedDisplayName = \"Red Bottle\",\n\t\tunidentifiedResourceName = \"병\",\n"
+            + "\t\tunidentifiedDisplayName = \"Red \\\"Bottle\\\"\",\n\t\tunidentifiedResourceName = \"병\",\n"
             + "\t\tunidentifiedDescriptionName = {\n\t\t\t\"?\",\n\t\t},\n"
-            + "\t\tidentifiedDisplayName = \"Red Potion\",\n\t\tidentifiedResourceName = \"빨간포션\",\n"
+            + "\t\tidentifiedDisplayName = \"Red \\\"Potion\\\"\",\n\t\tidentifiedResourceName = \"빨간포션\",\n"
             + "\t\tidentifiedDescriptionName = {\n\t\t\t\"Say \\\"hi\\\"\",\n\t\t\t\" \",\n\t\t\t\"Weight: 7\",\n\t\t},\n"
             + "\t\tslotCount = 2,\n\t\tClassNum = 0,\n\t\tcostume = false,\n\t\tEffectID = 0\n\t},\n\t[502] = {\n", text);
         Assert.EndsWith("\t\tslotCount = 0,\n\t\tClassNum = 0,\n\t\tcostume = false,\n\t\tEffectID = 0\n\t},\n}\n", text);
