@@ -32,9 +32,9 @@ namespace WindowsFormsApplication1
             UnidName = UnidName.Trim();
             // A line that is empty or all whitespace becomes a single space instead of being
             // dropped, so the line count and positions in the description are kept.
-            UnidDes = UnidDes.Select<string, string>((string str) => (string.IsNullOrEmpty(str.Trim()) ? " " : str.Trim())).ToList<string>();
+            UnidDes = UnidDes.Select(str => (string.IsNullOrEmpty(str.Trim()) ? " " : str.Trim())).ToList();
             IdName = IdName.Trim();
-            IdDes = IdDes.Select<string, string>((string str) => (string.IsNullOrEmpty(str.Trim()) ? " " : str.Trim())).ToList<string>();
+            IdDes = IdDes.Select(str => (string.IsNullOrEmpty(str.Trim()) ? " " : str.Trim())).ToList();
         }
 
         /// <summary>
@@ -94,13 +94,13 @@ namespace WindowsFormsApplication1
                 // Any run of backslashes before a quote is collapsed into a single escaping
                 // backslash, for example a\\"b becomes a\"b. This keeps the Lua string from
                 // closing early.
-                sb.Append(string.Join(Environment.NewLine, UnidDes.Select<string, string>((string str) => string.Format("\t\t\t\"{0}\",", (object)Regex.Replace(str, "\\\\*\"", "\\\"")))));
+                sb.Append(string.Join(Environment.NewLine, UnidDes.Select(str => string.Format("\t\t\t\"{0}\",", Regex.Replace(str, "\\\\*\"", "\\\"")))));
                 sb.Append(Environment.NewLine + "\t\t}," + Environment.NewLine);
             }
             sb.Append("\t\tidentifiedDisplayName = \"" + Regex.Replace(IdName, "\\\\*\"", "\\\"") + "\"," + Environment.NewLine);
             sb.Append("\t\tidentifiedResourceName = \"" + IdRes + "\"," + Environment.NewLine);
             sb.Append("\t\tidentifiedDescriptionName = {" + Environment.NewLine);
-            sb.Append(string.Join(Environment.NewLine, IdDes.Select<string, string>((string str) => string.Format("\t\t\t\"{0}\",", (object)Regex.Replace(str, "\\\\*\"", "\\\"")))));
+            sb.Append(string.Join(Environment.NewLine, IdDes.Select(str => string.Format("\t\t\t\"{0}\",", Regex.Replace(str, "\\\\*\"", "\\\"")))));
             sb.Append(Environment.NewLine+ "\t\t}," + Environment.NewLine);
             // A negative showslot keeps each item's own SlotCount. Zero or more forces that value
             // for every item.
