@@ -38,7 +38,7 @@ namespace WindowsFormsApplication1
             foreach (ItemStruct item in items.Values)
             {
                 item.StringTrim();
-                if (output.CodePage == 65001)
+                if (output.CodePage == Encoding.UTF8.CodePage)
                 {
                     item.ResEncodingUTF8(input, output);
                 }
